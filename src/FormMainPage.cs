@@ -2368,7 +2368,7 @@ namespace EMIP_5863
             this.Ch1_UserCPR_Numeric.Cursor = Cursors.Hand;
             resources.ApplyResources(this.Ch1_UserCPR_Numeric, "Ch1_UserCPR_Numeric");
             this.Ch1_UserCPR_Numeric.Maximum = new decimal(new int[] { 20000, 0, 0, 0 });
-            this.Ch1_UserCPR_Numeric.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
+            this.Ch1_UserCPR_Numeric.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.Ch1_UserCPR_Numeric.Name = "Ch1_UserCPR_Numeric";
             this.Ch1_UserCPR_Numeric.Value = new decimal(new int[] { 1, 0, 0, 0 });
             this.Ch1_UserCPR_Numeric.ValueChanged += new EventHandler(this.Ch1_UserCPR_BarScroll_ValueChanged);

@@ -1,9 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -64,6 +66,59 @@ namespace EMIP_5863.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Runs the action, which opens modal dialogs, and hands each dialog's form to the next
+        /// answer as it shows, the way a user answers it.
+        /// </summary>
+        public static void Answer(Action action, params Action<Form>[] answers)
+        {
+            int answered = 0;
+            Form last = null;
+            Stopwatch watch = Stopwatch.StartNew();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => !(form is FormMainPage) && form.Visible);
+                    if (dialog != null && watch.ElapsedMilliseconds > 20000)
+                        dialog.Close(); // a dialog no answer expected: close it, so the test fails rather than hangs
+                    if (dialog == null || dialog == last || answered == answers.Length)
+                        return;
+                    // Answered outside the tick: Mono fires no tick while one runs, and what the
+                    // answer closes may go on to open the next dialog inside it.
+                    Action<Form> answer = answers[answered++];
+                    last = dialog;
+                    dialog.BeginInvoke(new MethodInvoker(() => answer(dialog)));
+                };
+                timer.Start();
+                action();
+            }
+            Assert.Equal(answers.Length, answered);
+        }
+
+        /// <summary>
+        /// Opens the path's folder in a file dialog, picks the filter, types the file name and
+        /// presses the OK button.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path, int filterIndex = 1)
+        {
+            object fileDialog = Field<object>(dialog, "owner"), view = Field<object>(fileDialog, "mwfFileView");
+            view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
+            Field<ComboBox>(fileDialog, "fileTypeComboBox").SelectedIndex = filterIndex - 1;
+            Field<ComboBox>(fileDialog, "fileNameComboBox").Text = Path.GetFileName(path);
+            Field<Button>(fileDialog, "openSaveButton").PerformClick();
+        }
+
+        /// <summary>Reads a message box's text and closes it.</summary>
+        public static Action<Form> ReadMessage(Action<string> read)
+        {
+            return box =>
+            {
+                read(Field<string>(box, "msgbox_text"));
+                box.Close();
+            };
         }
 
         /// <summary>Pumps the window's messages until the condition holds; fails after the time given.</summary>
