@@ -38,9 +38,30 @@ namespace EMIP_5863.Tests
 
         public T Get<T>(string field) => Ui.Field<T>(Form, field);
 
+        private Process device;
+
+        /// <summary>
+        /// Starts the device stand-in here on a file with these contents, or, with null, a port
+        /// that never answers.
+        /// </summary>
+        public void StartDevice(string contents)
+        {
+            string repo = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(repo, "stubs", "device.py")))
+                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+            string arguments = "\"" + Path.Combine(repo, "stubs", "device.py") + "\" encoder.txt";
+            if (contents == null)
+                arguments = "-c \"import os, pty, time; m, s = pty.openpty(); os.symlink(os.ttyname(s), 'ELTRAPRG'); os.symlink('ELTRAPRG', 'COM7'); time.sleep(60)\"";
+            else
+                File.WriteAllText(Path.Combine(Dir, "encoder.txt"), contents);
+            device = Process.Start(new ProcessStartInfo("python3", arguments) { WorkingDirectory = Dir, UseShellExecute = false });
+            Ui.WaitFor(() => Directory.GetFileSystemEntries(Dir, "COM7").Length == 1);
+        }
+
         public void Dispose()
         {
             Form?.Close();
+            device?.Kill();
             Environment.CurrentDirectory = Path.GetTempPath();
             Directory.Delete(Dir, true);
         }
@@ -57,6 +78,13 @@ namespace EMIP_5863.Tests
                     return (T)field.GetValue(target);
             }
             throw new MissingFieldException(target.GetType().Name, name);
+        }
+
+        /// <summary>Clicks the control, which must be enabled, as the mouse does.</summary>
+        public static void Click(Control control)
+        {
+            Assert.True(control.Enabled);
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
         }
 
         public static void Pump()
