@@ -199,9 +199,12 @@ namespace EMIP_5863.Tests
                     string path = Path.Combine(run.Dir, "qr." + extensions[i]);
                     int filter = i + 1;
                     Ui.Answer(() => run.Get<Button>("buttonSaveQRCode").PerformClick(), dialog => Ui.ChooseFile(dialog, path, filter));
-                    Assert.StartsWith(starts[i], File.ReadAllText(path, System.Text.Encoding.GetEncoding(28591)).TrimStart());
+                    byte[] saved = File.ReadAllBytes(path);
+                    File.Delete(path); // Mono's next file dialog would make thumbnails of it on a thread that outlives the dialog
+                    Assert.StartsWith(starts[i], System.Text.Encoding.GetEncoding(28591).GetString(saved).TrimStart());
+                    if (extensions[i] == "png")
+                        Assert.Equal(expected, saved);
                 }
-                Assert.Equal(expected, File.ReadAllBytes(Path.Combine(run.Dir, "qr.png")));
             }
         }
 

@@ -20,6 +20,7 @@ namespace EMIP_5863.Tests
     {
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "emip-" + Guid.NewGuid().ToString("N"));
         public FormMainPage Form;
+        private Process device;
 
         public FormRun()
         {
@@ -38,22 +39,21 @@ namespace EMIP_5863.Tests
 
         public T Get<T>(string field) => Ui.Field<T>(Form, field);
 
-        private Process device;
-
         /// <summary>
         /// Starts the device stand-in here on a file with these contents, or, with null, a port
         /// that never answers.
         /// </summary>
         public void StartDevice(string contents)
         {
-            string repo = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(repo, "stubs", "device.py")))
-                repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
-            string arguments = "\"" + Path.Combine(repo, "stubs", "device.py") + "\" encoder.txt";
-            if (contents == null)
-                arguments = "-c \"import os, pty, time; m, s = pty.openpty(); os.symlink(os.ttyname(s), 'ELTRAPRG'); os.symlink('ELTRAPRG', 'COM7'); time.sleep(60)\"";
-            else
+            string arguments = "-c \"import os, pty, time; m, s = pty.openpty(); os.symlink(os.ttyname(s), 'ELTRAPRG'); os.symlink('ELTRAPRG', 'COM7'); time.sleep(60)\"";
+            if (contents != null)
+            {
                 File.WriteAllText(Path.Combine(Dir, "encoder.txt"), contents);
+                string repo = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(repo, "stubs", "device.py")))
+                    repo = Path.GetDirectoryName(repo.TrimEnd(Path.DirectorySeparatorChar));
+                arguments = "\"" + Path.Combine(repo, "stubs", "device.py") + "\" encoder.txt";
+            }
             device = Process.Start(new ProcessStartInfo("python3", arguments) { WorkingDirectory = Dir, UseShellExecute = false });
             Ui.WaitFor(() => Directory.GetFileSystemEntries(Dir, "COM7").Length == 1);
         }
