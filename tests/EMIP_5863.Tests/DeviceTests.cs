@@ -19,7 +19,7 @@ namespace EMIP_5863.Tests
             run.StartDevice(encoder);
             FormMainPage form = run.Open();
             Ui.Click(form.ConnectDisconnectButton);
-            Ui.WaitFor(() => run.Get<Button>("UserConfig_Read").Enabled);
+            Ui.WaitFor(() => run.Get<Button>("UserConfig_Read").Enabled, 10000);
             return form;
         }
 

@@ -258,7 +258,7 @@ namespace EMIP_5863.Tests
                 foreach (string name in controls)
                     Assert.Equal(Properties.Strings.ResourceManager.GetString(name, italian), run.Get<Control>(name).Text);
 
-                form.Close();
+                run.Close();
                 Properties.Settings.Default.Reload();
                 form = run.Open();
                 Assert.Equal(1, run.Get<ComboBox>("comboBoxLanguage").SelectedIndex);

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
@@ -58,9 +59,28 @@ namespace EMIP_5863.Tests
             Ui.WaitFor(() => Directory.GetFileSystemEntries(Dir, "COM7").Length == 1);
         }
 
+        [DllImport("libc")]
+        private static extern int symlink(string target, string link);
+
+        /// <summary>
+        /// Closes the window. A search still running is first ended by a port link for it to
+        /// find: Mono on this machine can crash when the Thread.Abort in FormClosed ends it.
+        /// </summary>
+        public void Close()
+        {
+            Thread search = Ui.Field<Thread>(Form, "searchthread");
+            if (search != null && search.IsAlive)
+            {
+                symlink("ELTRAPRG", Path.Combine(Dir, "COM8"));
+                Ui.WaitFor(() => !search.IsAlive);
+            }
+            Form.Close();
+        }
+
         public void Dispose()
         {
-            Form?.Close();
+            if (Form != null)
+                Close();
             device?.Kill();
             Environment.CurrentDirectory = Path.GetTempPath();
             Directory.Delete(Dir, true);
