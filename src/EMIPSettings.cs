@@ -170,10 +170,12 @@ namespace EMIP_5863
 
             try
             {
-                // If Serialize throws, the stream is not closed before the method returns false.
-                FileStream fs = File.Create(filename);
-                serializer.Serialize(fs, save);
-                fs.Close();
+                // The stream is closed even if Serialize throws.
+                using (FileStream fs = File.Create(filename))
+                {
+                    serializer.Serialize(fs, save);
+                    fs.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -189,6 +191,7 @@ namespace EMIP_5863
         /// </summary>
         public static bool ReadXML(string filename, ref FormMainPage.NVMMemory P0, ref FormMainPage.NVMMemory P1)
         {
+            FormMainPage.NVMMemory callerP0 = P0, callerP1 = P1;
             try
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(settingshelper));
@@ -207,8 +210,10 @@ namespace EMIP_5863
                 if(result.EMIPSettings.Count != 1)
                     return false;
 
-                // P0 and P1 are overwritten before the checksum is verified, so on a false result
-                // they may already hold the file's values.
+                // The file's values go into new pages, and the caller's pages are handed back
+                // unless the checksum matches.
+                P0 = new FormMainPage.NVMMemory();
+                P1 = new FormMainPage.NVMMemory();
                 P0.Add_00h = result.EMIPSettings[0].P0A0;
                 P0.Add_01h = result.EMIPSettings[0].P0A1;
                 P0.Add_02h = result.EMIPSettings[0].P0A2;
@@ -274,10 +279,16 @@ namespace EMIP_5863
 
                 // A missing Signature element gives null, which never equals the computed hash.
                 if(result.EMIPSettings[0].Signature != hashThis)
+                {
+                    P0 = callerP0;
+                    P1 = callerP1;
                     return false;
+                }
             }
             catch (Exception ex)
             {
+                P0 = callerP0;
+                P1 = callerP1;
                 return false;
             }
             

@@ -82,6 +82,11 @@ namespace EMIP_5863.Tests
                     Assert.Equal(0, run.Get<ComboBox>("Ch1_UserIncIPR_List").SelectedIndex);
                     Assert.Equal(1, run.Get<ComboBox>("Ch1_UserIWidth_List").SelectedIndex);
                     Assert.Equal(0, run.Get<ComboBox>("comboBoxVoltage").SelectedIndex);
+
+                    NVMMemory page0 = new NVMMemory { Add_0Ah = 7 }, page1 = new NVMMemory(), kept = page0;
+                    Assert.False(settingshelper.ReadXML(path, ref page0, ref page1));
+                    Assert.Same(kept, page0);
+                    Assert.Equal(7, page0.Add_0Ah);
                 }
             }
         }
