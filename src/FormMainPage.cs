@@ -236,8 +236,8 @@ namespace EMIP_5863
 			int k = 0;
 
             //wmi search specific ports
-            System.Management.ManagementObjectSearcher wmiSearcher = new System.Management.ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\"");
-            System.Management.ManagementObjectCollection wmiCollection = wmiSearcher.Get();
+            using (System.Management.ManagementObjectSearcher wmiSearcher = new System.Management.ManagementObjectSearcher(@"root\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ClassGuid=\"{4d36e978-e325-11ce-bfc1-08002be10318}\""))
+            using (System.Management.ManagementObjectCollection wmiCollection = wmiSearcher.Get())
 
             //get the right com port
             foreach (System.Management.ManagementObject wmiObject in wmiCollection)
@@ -846,8 +846,8 @@ namespace EMIP_5863
         {
             try
             { 
-                UserConfig_Read.Enabled = Read;
-                UserConfig_WriteStore.Enabled = WriteStore;
+                ControlHelper.ChangeBtnStatus(UserConfig_Read, Read);
+                ControlHelper.ChangeBtnStatus(UserConfig_WriteStore, WriteStore);
             }
             catch (Exception) { }
         }
@@ -1191,7 +1191,7 @@ namespace EMIP_5863
                     Int32 k = 0;
 
 
-                    pictureBoxStatus.Image = YellowLED;
+                    ControlHelper.UpdatePicture(pictureBoxStatus, YellowLED);
 					ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com + Properties.Strings.readFactoryInProgress);
 
 					SPI_Write_All(true, 1, 16, 171, 0, 0, 0, 0, false, 0, 0, 0, 0, 0, 0, 0);
@@ -1235,7 +1235,7 @@ namespace EMIP_5863
                         ControlHelper.UpdateTextbox(textBoxorderID, OrderID == 0 ? "" : OrderID.ToString());
                         var timeResult = unixEpoch == 0 ? "" : GetTimeFromUInt32(unixEpoch).ToLocalTime().ToString("dd/MM/yyyy HH:mm");  //Date
                         ControlHelper.UpdateTextbox(textBoxDate, timeResult);
-                        comboBoxVoltage.SelectedIndex = (Ch1_Page0_Memory.Add_00h == 0x00) || (Ch1_Page0_Memory.Add_00h == 0x01) ? Ch1_Page0_Memory.Add_00h : 0x00;
+                        ControlHelper.ComboBoxSetIndex(comboBoxVoltage, (Ch1_Page0_Memory.Add_00h == 0x00) || (Ch1_Page0_Memory.Add_00h == 0x01) ? Ch1_Page0_Memory.Add_00h : 0x00);
 
                         ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com + Properties.Strings.readFactoryCompleted);
                         ControlHelper.UpdatePicture(pictureBoxStatus, GreenLED);
@@ -1499,7 +1499,7 @@ namespace EMIP_5863
 							disconnectCom();
 						}
                     }
-                    UserConfig_ControlButton(true, true);
+                    UserConfig_ControlButton(Connected, Connected);
                 }
                 else
                 {
@@ -1682,7 +1682,9 @@ namespace EMIP_5863
                     Properties.Strings.labelIndexWidth + " " + Ch1_UserIWidth_List.SelectedItem?.ToString() + "\n" +
                     Properties.Strings.labelHysteresis + " " + Ch1_UserHysteresis_List.SelectedItem?.ToString() + "\n" +
                     Properties.Strings.labelDir + " " + Ch1_UserDirection_List.SelectedItem?.ToString();
+            Image previousQRCode = pictureBoxQRCode.Image;
             pictureBoxQRCode.Image = getQRCodeBitmap(cfgStr);
+            previousQRCode?.Dispose();
         }
         private void buttonLoad_Click(object sender, EventArgs e)
         {
@@ -1835,11 +1837,11 @@ namespace EMIP_5863
         //generate QR Code
         private Bitmap getQRCodeBitmap(string str)
         {
-            QRCodeGenerator qrGenerator = new QRCodeGenerator();
             // Error correction level Q, 20 pixels per module.
-            QRCodeData qrCodeData = qrGenerator.CreateQrCode(str, QRCodeGenerator.ECCLevel.Q);
-            QRCode qrCode = new QRCode(qrCodeData);
-            return qrCode.GetGraphic(20);
+            using (QRCodeGenerator qrGenerator = new QRCodeGenerator())
+            using (QRCodeData qrCodeData = qrGenerator.CreateQrCode(str, QRCodeGenerator.ECCLevel.Q))
+            using (QRCode qrCode = new QRCode(qrCodeData))
+                return qrCode.GetGraphic(20);
         }
         private string getQRCodeSVG(string str)
         {

@@ -11,9 +11,13 @@ using System.Text.RegularExpressions;
 
 namespace System.Management
 {
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         public ManagementObjectSearcher(string scope, string query)
+        {
+        }
+
+        public void Dispose()
         {
         }
 
@@ -40,9 +44,13 @@ namespace System.Management
         }
     }
 
-    public class ManagementObjectCollection : ReadOnlyCollection<ManagementObject>
+    public class ManagementObjectCollection : ReadOnlyCollection<ManagementObject>, IDisposable
     {
         public ManagementObjectCollection(IList<ManagementObject> objects) : base(objects)
+        {
+        }
+
+        public void Dispose()
         {
         }
     }

@@ -19,7 +19,7 @@ namespace EMIP_5863.Tests
             run.StartDevice(encoder);
             FormMainPage form = run.Open();
             Ui.Click(form.ConnectDisconnectButton);
-            Ui.WaitFor(() => run.Get<Button>("UserConfig_Read").Enabled, 10000);
+            Ui.WaitFor(() => run.Get<Button>("UserConfig_Read").Enabled && form.ConnectDisconnectButton.Enabled, 10000);
             return form;
         }
 
