@@ -198,7 +198,7 @@ namespace EMIP_5863
 
                 // The whole file is read into memory before deserializing.
                 StreamReader rd = new StreamReader(filename);
-                string xmdoc = rd.ReadToEnd().ToString();
+                string xmdoc = rd.ReadToEnd();
                 rd.Close();
 
                 TextReader tw = new StringReader(xmdoc);

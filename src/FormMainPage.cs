@@ -34,7 +34,7 @@ namespace EMIP_5863
         /// <summary>
         /// Only the major and minor file version parts appear; for example, 1 and 23 give "(1.23)".
         /// </summary>
-        public static string ver = string.Format("({1}.{2})", FVI.ProductName.ToString(),FVI.FileMajorPart.ToString(), FVI.FileMinorPart.ToString());
+        public static string ver = string.Format("({0}.{1})", FVI.FileMajorPart, FVI.FileMinorPart);
 
         //Text encoded in the QR code
         private static string cfgStr = "";
@@ -295,7 +295,7 @@ namespace EMIP_5863
         public static DateTimeOffset GetTimeFromUInt32(UInt32 value)
         {
             // Inverse of GetTimeAsUInt32: 86400 gives 2000-01-02 00:00 UTC.
-            return DateTimeOffset.FromUnixTimeSeconds((long)(value + _minDate));
+            return DateTimeOffset.FromUnixTimeSeconds(value + _minDate);
         }
 
 		/// <summary>
@@ -440,11 +440,11 @@ namespace EMIP_5863
 
                 // Only uppercase hex digits are decoded, and any other char, lowercase included,
                 // counts as 0. Example: 'A' and '3' give 10 * 16 + 3 = 163.
-                if ((CharUpper >= 65) && CharUpper <= 70) im_Upper = ((Int32)CharUpper - 65 + 10);
-                else if ((CharUpper >= 48) && CharUpper <= 57) im_Upper = ((Int32)CharUpper - 48);
+                if ((CharUpper >= 65) && CharUpper <= 70) im_Upper = (CharUpper - 65 + 10);
+                else if ((CharUpper >= 48) && CharUpper <= 57) im_Upper = (CharUpper - 48);
 
-                if ((CharLower >= 65) && CharLower <= 70) im_Lower = ((Int32)CharLower - 65 + 10);
-                else if ((CharLower >= 48) && CharLower <= 57) im_Lower = ((Int32)CharLower - 48);
+                if ((CharLower >= 65) && CharLower <= 70) im_Lower = (CharLower - 65 + 10);
+                else if ((CharLower >= 48) && CharLower <= 57) im_Lower = (CharLower - 48);
 
                 return im_Upper * 16 + im_Lower;
             }
@@ -827,7 +827,7 @@ namespace EMIP_5863
                         // communication.
                         Result[0] = ConvertChar2Int(RxFrame[5], RxFrame[6]);
                         Result[1] = ConvertChar2Int(RxFrame[7], RxFrame[8]);
-                        Result[2] = (Int32)ConvertChar2Int(RxFrame[9], RxFrame[10]);
+                        Result[2] = ConvertChar2Int(RxFrame[9], RxFrame[10]);
 
                     }
                 }
@@ -858,7 +858,7 @@ namespace EMIP_5863
             { 
                 // CPR is updated only when the numeric value really changed compared with the last
                 // value seen.
-                if (Ch1_UserCPR_Numeric.Value != Convert.ToDecimal(Ch1_UserCPR_Numeric_PrevValue))  // numeric (manual) edit
+                if (Ch1_UserCPR_Numeric.Value != Ch1_UserCPR_Numeric_PrevValue)  // numeric (manual) edit
 
                 {
                     Ch1_UserCPR_Numeric_PrevValue = Convert.ToInt32(Ch1_UserCPR_Numeric.Value);
@@ -867,7 +867,7 @@ namespace EMIP_5863
               
                     // Final count = 2^multiplier index * CPR. Example: index 3 and CPR 2500 give 8
                     // * 2500 = 20000.
-                    Ch1_UserFinalCPR_List.Text = (Convert.ToUInt16(Math.Pow(2, Convert.ToDouble(Ch1_UserConfig.I_Multi))) * Ch1_UserConfig.CPR).ToString("D");
+                    Ch1_UserFinalCPR_List.Text = (Convert.ToUInt16(Math.Pow(2, Ch1_UserConfig.I_Multi)) * Ch1_UserConfig.CPR).ToString("D");
                 // CPR 0 means the output is disabled: the index settings are greyed and the final
                 // count box shows the disabled text instead of a number.
                 if (Ch1_UserConfig.CPR == 0)
@@ -1083,16 +1083,16 @@ namespace EMIP_5863
 
                             // Bits 5-7 of address 5 hold the multiplier index, matching the
                             // I_Multi << 5 packing on write.
-                            Ch1_Shift = ((Int32)Ch1_Page0_Memory.Add_05h >> 5) & 0x007;
-                            Ch1_Multi = ((Int32)Ch1_Page0_Memory.Add_05h) & 0x003;
+                            Ch1_Shift = (Ch1_Page0_Memory.Add_05h >> 5) & 0x007;
+                            Ch1_Multi = Ch1_Page0_Memory.Add_05h & 0x003;
 
                             ControlHelper.ComboBoxSetIndex(Ch1_UserIncIPR_List, Ch1_Shift);
 
                             //INDEX WIDTH AND PHASE PAGE0_ADD08H
-                            Ch1_Shift = ((Int32)Ch1_Page0_Memory.Add_08h >> 7) & 0x001;  // REST 1
+                            Ch1_Shift = (Ch1_Page0_Memory.Add_08h >> 7) & 0x001;  // REST 1
 
 
-                            Ch1_Width = ((Int32)Ch1_Page0_Memory.Add_08h) & 0x070;
+                            Ch1_Width = Ch1_Page0_Memory.Add_08h & 0x070;
                             Ch1_Width = Ch1_Width >> 4;
 
                             if (Ch1_Width <= 4) Ch1_Shift = Ch1_Width;
@@ -1101,31 +1101,31 @@ namespace EMIP_5863
                             // Bits 2-3 of address 8 are the index width and bits 0-1 the index
                             // phase. Width is applied before phase because the width handler
                             // forces a phase, which the stored phase must then override.
-                            Ch1_Hyst = ((Int32)Ch1_Page0_Memory.Add_08h) & 0x00C;
+                            Ch1_Hyst = Ch1_Page0_Memory.Add_08h & 0x00C;
                             Ch1_Hyst = Ch1_Hyst >> 2;
 
-                            Ch1_Direction = ((Int32)Ch1_Page0_Memory.Add_08h) & 0x003;
+                            Ch1_Direction = Ch1_Page0_Memory.Add_08h & 0x003;
 
                             ControlHelper.ComboBoxSetIndex(Ch1_UserIWidth_List, Ch1_Hyst);
                             ControlHelper.ComboBoxSetIndex(Ch1_UserIPhase_List, Ch1_Direction);
 
                             //CPR PAGE0_ADD09-ADD11
-                            Ch1_Shift = ((Int32)Ch1_Page0_Memory.Add_09h >> 7) & 0x001;
+                            Ch1_Shift = (Ch1_Page0_Memory.Add_09h >> 7) & 0x001;
 
                             // CPR spans 15 bits: the low 7 bits of address 9 are the high byte and
                             // address 10 is the low byte. Example: 0x4E and 0x20 give 0x4E20 =
                             // 20000.
-                            Ch1_Width = ((Int32)Ch1_Page0_Memory.Add_09h) & 0x07F;
+                            Ch1_Width = Ch1_Page0_Memory.Add_09h & 0x07F;
                             Ch1_Width = Ch1_Width << 8;
 
-                            Ch1_Hyst = ((Int32)(Ch1_Page0_Memory.Add_0Ah)) & 0x0FF;
+                            Ch1_Hyst = Ch1_Page0_Memory.Add_0Ah & 0x0FF;
 
                             Ch1_CPR = Ch1_Hyst | Ch1_Width;
 
                             // A stored CPR is accepted only if 2^multiplier index * CPR stays at
                             // or below 20000. Otherwise 0 is shown and the user is told. Example:
                             // index 2 with CPR 5000 gives 20000 and passes, while CPR 5001 fails.
-                            if (((Convert.ToUInt32(Math.Pow(2, Convert.ToDouble(Ch1_UserIncIPR_List.SelectedIndex)))) * Ch1_CPR) <= 20000)
+                            if (((Convert.ToUInt32(Math.Pow(2, Ch1_UserIncIPR_List.SelectedIndex))) * Ch1_CPR) <= 20000)
                             {
                                 Ch1_Direction = Ch1_CPR;
                             }
@@ -1134,15 +1134,15 @@ namespace EMIP_5863
                                 Ch1_Direction = 0;
                                 SettingNotValid += "\n - "+ Properties.Strings.incError;
                             }
-                            ControlHelper.SetValUD(Ch1_UserCPR_Numeric, Convert.ToDecimal(Ch1_Direction));
+                            ControlHelper.SetValUD(Ch1_UserCPR_Numeric, Ch1_Direction);
 
                             //PAGE 0 FIRST 
-                            Ch1_Multi = ((Int32)Ch1_Page0_Memory.Add_0Bh) & 0x0E0;
+                            Ch1_Multi = Ch1_Page0_Memory.Add_0Bh & 0x0E0;
                             Ch1_Multi = Ch1_Multi >> 5;
-                            Ch1_Shift = ((Int32)Ch1_Page0_Memory.Add_0Bh) & 0x010;
+                            Ch1_Shift = Ch1_Page0_Memory.Add_0Bh & 0x010;
                             Ch1_Shift = Ch1_Shift >> 4;
 
-                            Ch1_Width = ((Int32)Ch1_Page0_Memory.Add_0Bh) & 0x00F;
+                            Ch1_Width = Ch1_Page0_Memory.Add_0Bh & 0x00F;
                             if (Ch1_Width > 10) Ch1_Hyst = 0;
                             else Ch1_Hyst = Ch1_Width;
 
@@ -1153,7 +1153,7 @@ namespace EMIP_5863
                         
                             if (SettingNotValid != "")
                             {
-                                MessageBox.Show(Properties.Strings.invalidValue + SettingNotValid.ToString(), Properties.Settings.Default.KitName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                MessageBox.Show(Properties.Strings.invalidValue + SettingNotValid, Properties.Settings.Default.KitName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             }
 
                             ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com + Properties.Strings.userReadCompleted);
@@ -1577,7 +1577,7 @@ namespace EMIP_5863
 
                 // Recomputed here because the CPR value may stay the same, and then its own
                 // handler does not run.
-                Ch1_UserFinalCPR_List.Text = (Convert.ToUInt16(Math.Pow(2, Convert.ToDouble(Ch1_UserConfig.I_Multi))) * Ch1_UserConfig.CPR).ToString("D");
+                Ch1_UserFinalCPR_List.Text = (Convert.ToUInt16(Math.Pow(2, Ch1_UserConfig.I_Multi)) * Ch1_UserConfig.CPR).ToString("D");
 
                 updateCfgStr();
             }
@@ -1790,7 +1790,7 @@ namespace EMIP_5863
             temp2 = temp1 | temp;
 
             // Same 20000 limit as for settings read from the device.
-            if (((Convert.ToUInt32(Math.Pow(2, Convert.ToDouble(Ch1_UserIncIPR_List.SelectedIndex)))) * temp2) <= 20000)
+            if (((Convert.ToUInt32(Math.Pow(2, Ch1_UserIncIPR_List.SelectedIndex))) * temp2) <= 20000)
             {
                 temp3 = temp2;
             }
@@ -1800,7 +1800,7 @@ namespace EMIP_5863
                 SettingNotValid += "\n - " + Properties.Strings.incError;
             }
 
-            Ch1_UserCPR_Numeric.Value = Convert.ToDecimal(temp3);
+            Ch1_UserCPR_Numeric.Value = temp3;
 
             //PAGE 0 FIRST 
             temp = Page0_Memory.Add_0Bh;
@@ -1823,7 +1823,7 @@ namespace EMIP_5863
             //Notify ignored setting
             if(SettingNotValid != "")
             {
-                MessageBox.Show(Properties.Strings.invalidValue + SettingNotValid.ToString(), Properties.Settings.Default.KitName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Properties.Strings.invalidValue + SettingNotValid, Properties.Settings.Default.KitName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         private void FormMainPage_FormClosed(object sender, FormClosedEventArgs e)
