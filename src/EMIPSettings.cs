@@ -177,7 +177,7 @@ namespace EMIP_5863
                     fs.Close();
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return false;
             }
@@ -285,7 +285,7 @@ namespace EMIP_5863
                     return false;
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 P0 = callerP0;
                 P1 = callerP1;

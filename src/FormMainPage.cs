@@ -273,7 +273,7 @@ namespace EMIP_5863
             }
             else
             {
-                ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + "" + emip_com);
+                ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com);
                 ControlHelper.UpdatePicture(ConnectDisconnectButton, DisconnectIcon);
                 ControlHelper.EnablePicture(ConnectDisconnectButton, true);
             }
@@ -354,7 +354,7 @@ namespace EMIP_5863
             } while (!(emip_com2 != ""));
 			
 			emip_com = emip_com2;
-			ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + "" + emip_com);
+			ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com);
 
 			ControlHelper.UpdatePicture(ConnectDisconnectButton, DisconnectIcon);
 			ControlHelper.EnablePicture(ConnectDisconnectButton, true);
@@ -475,9 +475,7 @@ namespace EMIP_5863
                 if ((im_TempLower >= 10) && (im_TempLower <= 15)) imc_Upper[1] = Convert.ToChar((im_TempLower + 65 - 10));
                 else if (im_TempLower < 10) imc_Upper[1] = Convert.ToChar(im_TempLower + 48);
 
-                imc_Temp = imc_Upper;
-
-                return imc_Temp;
+                return imc_Upper;
             }
             catch (Exception) { return imc_Temp; }
         }
@@ -519,8 +517,7 @@ namespace EMIP_5863
                     TxFrame[36] = '<';
                     TxFrame[37] = '\r';
 
-                    string str = new string(TxFrame);
-                    ComPort.Write(str);
+                    ComPort.Write(new string(TxFrame));
                     // Every frame is followed by a 100 ms pause, so a sequence of N frames takes
                     // at least N times 100 ms.
                     System.Threading.Thread.Sleep(100);
@@ -1187,7 +1184,6 @@ namespace EMIP_5863
                     NVMMemory Ch1_Page1_Memory = new NVMMemory();
 
                     Int32[] Result = new Int32[7];
-                    Int32 Ch1_Multi = 0, Ch1_Shift = 0, Ch1_Width = 0, Ch1_CPR = 0, Ch1_Hyst = 0, Ch1_Direction = 0;
                     Int32 k = 0;
 
 
@@ -1303,8 +1299,6 @@ namespace EMIP_5863
                     NVMMemory Ch1_Readback1 = new NVMMemory();
 
 
-                    Int32 Ch1_CommandNo = 0, Ch1_RBAdd1 = 0, Ch1_RWDat1 = 0, Ch1_RWAdd2 = 0, Ch1_RWDat2 = 0, Ch1_WAdd3 = 0, Ch1_WDat3 = 0;
-                    Int32 Ch2_CommandNo = 0, Ch2_RBAdd1 = 0, Ch2_RWDat1 = 0, Ch2_RWAdd2 = 0, Ch2_RWDat2 = 0, Ch2_WAdd3 = 0, Ch2_WDat3 = 0;
                     Int32[] Result = new Int32[7];
                     Int32 Error = 0, ErrorCompare = 0;
 
@@ -1715,7 +1709,6 @@ namespace EMIP_5863
             int temp1;
             int temp2;
             int temp3;
-            int temp4;
 
             byte[] raw = new byte[8];
             String SettingNotValid = "";
