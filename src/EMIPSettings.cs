@@ -198,12 +198,12 @@ namespace EMIP_5863
 
                 // The whole file is read into memory before deserializing.
                 StreamReader rd = new StreamReader(filename);
-                string xmdoc = rd.ReadToEnd();
+                string xml = rd.ReadToEnd();
                 rd.Close();
 
-                TextReader tw = new StringReader(xmdoc);
+                TextReader reader = new StringReader(xml);
                 settingshelper result;
-                result = (settingshelper)serializer.Deserialize(tw);
+                result = (settingshelper)serializer.Deserialize(reader);
 
 
                 // An empty list or several records are both rejected.
