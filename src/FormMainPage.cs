@@ -279,7 +279,7 @@ namespace EMIP_5863
             }
 		}
 
-        //Convert DateTimeOffset to UInt32 Unix Epoch
+        //Convert DateTimeOffset to UInt32 seconds since 2000
         private static UInt32 GetTimeAsUInt32(DateTimeOffset dt)
         {
             // Dates outside 2000-2100 throw. The result counts seconds from 2000, so 2000-01-02
@@ -291,7 +291,7 @@ namespace EMIP_5863
             return (UInt32)dt.ToUnixTimeSeconds() - _minDate;
         }
 
-        //Convert Unix Epoch UInt32 to DateTimeOffset
+        //Convert UInt32 seconds since 2000 to DateTimeOffset
         public static DateTimeOffset GetTimeFromUInt32(UInt32 value)
         {
             // Inverse of GetTimeAsUInt32: 86400 gives 2000-01-02 00:00 UTC.
@@ -459,7 +459,7 @@ namespace EMIP_5863
 
             try
             {
-                char[] imc_Upper = new char[2];
+                char[] imc_Digits = new char[2];
 
 
 
@@ -467,15 +467,15 @@ namespace EMIP_5863
                 // and '3'. Above 255 the upper digit is 16 or more and its char stays '\0'.
                 int im_TempUpper = Int / 16;
 
-                if ((im_TempUpper >= 10) && (im_TempUpper <= 15)) imc_Upper[0] = Convert.ToChar((im_TempUpper + 65 - 10));
-                else if (im_TempUpper < 10) imc_Upper[0] = Convert.ToChar(im_TempUpper + 48);
+                if ((im_TempUpper >= 10) && (im_TempUpper <= 15)) imc_Digits[0] = Convert.ToChar((im_TempUpper + 65 - 10));
+                else if (im_TempUpper < 10) imc_Digits[0] = Convert.ToChar(im_TempUpper + 48);
 
                 int im_TempLower = Int % 16;
 
-                if ((im_TempLower >= 10) && (im_TempLower <= 15)) imc_Upper[1] = Convert.ToChar((im_TempLower + 65 - 10));
-                else if (im_TempLower < 10) imc_Upper[1] = Convert.ToChar(im_TempLower + 48);
+                if ((im_TempLower >= 10) && (im_TempLower <= 15)) imc_Digits[1] = Convert.ToChar((im_TempLower + 65 - 10));
+                else if (im_TempLower < 10) imc_Digits[1] = Convert.ToChar(im_TempLower + 48);
 
-                return imc_Upper;
+                return imc_Digits;
             }
             catch (Exception) { return imc_Temp; }
         }
@@ -849,7 +849,7 @@ namespace EMIP_5863
             catch (Exception) { }
         }
         /* *********************** CH 1 ******************* */
-        private void Ch1_UserCPR_BarScroll_ValueChanged(object sender, EventArgs e)
+        private void Ch1_UserCPR_Numeric_ValueChanged(object sender, EventArgs e)
         {
             try
             { 
@@ -945,15 +945,15 @@ namespace EMIP_5863
                     NVMMemory Ch1_Page1_Memory = new NVMMemory();
 
                     Int32[] Result = new Int32[7];
-                    Int32 Ch1_Multi = 0, Ch1_Shift = 0, Ch1_Width = 0, Ch1_CPR = 0, Ch1_Hyst = 0, Ch1_Direction = 0;
+                    Int32 temp = 0, temp1 = 0, temp2 = 0, Ch1_CPR = 0, temp3 = 0, temp4 = 0;
                     String SettingNotValid = "";
 
                     uint OrderID;
-                    uint unixEpoch;
+                    uint dateSeconds;
 
                     //DATE FIELD
                     byte[] raw = new byte[8];
-                    int k = 0;
+                    int Error = 0;
 
                     pictureBoxStatus.Image = YellowLED;
 
@@ -975,15 +975,15 @@ namespace EMIP_5863
                         Ch1_Page1_Memory.Add_00h = Result[0];
                         Ch1_Page1_Memory.Add_01h = Result[1];
                         Ch1_Page1_Memory.Add_02h = Result[2];
-                        // k adds up the timeout flag of each read. The data is shown only when all
-                        // twelve reads answered and k is still 0.
-                        k += Result[6];
+                        // Error adds up the timeout flag of each read. The data is shown only when
+                        // all twelve reads answered and Error is still 0.
+                        Error += Result[6];
                         //Read NVM Page[3-6]
                         Result = SPI_Read_All(true, 3, 3, 4, 5, false, 0, 0, 0, 0);
                         Ch1_Page1_Memory.Add_03h = Result[0];
                         Ch1_Page1_Memory.Add_04h = Result[1];
                         Ch1_Page1_Memory.Add_05h = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 6, 7, 8, false, 0, 0, 0, 0);
                         Ch1_Page1_Memory.Add_06h = Result[0];
@@ -992,7 +992,7 @@ namespace EMIP_5863
                         // The user text is the eight bytes at addresses 8 to 15 of this page,
                         // collected in raw[0..7].
                         raw[0] = (byte)Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 9, 10, 11, false, 0, 0, 0, 0);
                         Ch1_Page1_Memory.Add_09h = Result[0];
@@ -1002,7 +1002,7 @@ namespace EMIP_5863
                         raw[2] = (byte)Result[1];
                         raw[3] = (byte)Result[2];
 
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 12, 13, 14, false, 0, 0, 0, 0);
                         Ch1_Page1_Memory.Add_0Ch = Result[0];
@@ -1011,12 +1011,12 @@ namespace EMIP_5863
                         raw[4] = (byte)Result[0];
                         raw[5] = (byte)Result[1];
                         raw[6] = (byte)Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 1, 15, 0, 0, false, 0, 0, 0, 0);
                         Ch1_Page1_Memory.Add_0Fh = Result[0];
                         raw[7] = (byte)Result[0];
-                        k += Result[6];
+                        Error += Result[6];
 
                         SPI_Write_All(true, 1, 22, 0x00, 0, 0, 0, 0, false, 0, 0, 0, 0, 0, 0, 0);
 
@@ -1026,37 +1026,37 @@ namespace EMIP_5863
                         Ch1_Page0_Memory.Add_00h = Result[0];
                         Ch1_Page0_Memory.Add_01h = Result[1];
                         Ch1_Page0_Memory.Add_02h = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 3, 4, 5, false, 0, 0, 0, 0);
                         Ch1_Page0_Memory.Add_03h = Result[0];
                         Ch1_Page0_Memory.Add_04h = Result[1];
                         Ch1_Page0_Memory.Add_05h = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 6, 7, 8, false, 0, 0, 0, 0);
                         Ch1_Page0_Memory.Add_06h = Result[0];
                         Ch1_Page0_Memory.Add_07h = Result[1];
                         Ch1_Page0_Memory.Add_08h = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 9, 10, 11, false, 0, 0, 0, 0);
                         Ch1_Page0_Memory.Add_09h = Result[0];
                         Ch1_Page0_Memory.Add_0Ah = Result[1];
                         Ch1_Page0_Memory.Add_0Bh = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 3, 12, 13, 14, false, 0, 0, 0, 0);
                         Ch1_Page0_Memory.Add_0Ch = Result[0];
                         Ch1_Page0_Memory.Add_0Dh = Result[1];
                         Ch1_Page0_Memory.Add_0Eh = Result[2];
-                        k += Result[6];
+                        Error += Result[6];
 
                         Result = SPI_Read_All(true, 1, 15, 0, 0, false, 0, 0, 0, 0);
                         Ch1_Page0_Memory.Add_0Fh = Result[0];
-                        k += Result[6];
+                        Error += Result[6];
 
-                        if (k == 0)
+                        if (Error == 0)
                         {
 
                             // The order ID is 24-bit big-endian over addresses 1-3. Example: 0x01,
@@ -1064,12 +1064,12 @@ namespace EMIP_5863
                             OrderID = (uint)((Ch1_Page1_Memory.Add_01h & 0xFF) << 16 | (Ch1_Page1_Memory.Add_02h & 0xFF) << 8 | (Ch1_Page1_Memory.Add_03h & 0xFF));
                             // The date is 32-bit big-endian over addresses 4-7, in seconds counted
                             // from 2000-01-01 UTC. Zero is shown as an empty box.
-                            unixEpoch = (uint)((Ch1_Page1_Memory.Add_04h & 0xFF) << 24 | (Ch1_Page1_Memory.Add_05h & 0xFF) << 16 | (Ch1_Page1_Memory.Add_06h & 0xFF) << 8 | (Ch1_Page1_Memory.Add_07h & 0xFF));
+                            dateSeconds = (uint)((Ch1_Page1_Memory.Add_04h & 0xFF) << 24 | (Ch1_Page1_Memory.Add_05h & 0xFF) << 16 | (Ch1_Page1_Memory.Add_06h & 0xFF) << 8 | (Ch1_Page1_Memory.Add_07h & 0xFF));
 
 
                             //CHANGE SETTINGS TO GUI SETTINGS
                             ControlHelper.UpdateTextbox(textBoxorderID, OrderID == 0 ? "" : OrderID.ToString());
-                            var timeResult = unixEpoch == 0 ? "" : GetTimeFromUInt32(unixEpoch).ToLocalTime().ToString("dd/MM/yyyy HH:mm");  //Date
+                            var timeResult = dateSeconds == 0 ? "" : GetTimeFromUInt32(dateSeconds).ToLocalTime().ToString("dd/MM/yyyy HH:mm");  //Date
                             ControlHelper.UpdateTextbox(textBoxDate, timeResult);
                             // Only 0 and 1 are valid voltage indexes; any other stored byte
                             // selects index 0.
@@ -1080,73 +1080,73 @@ namespace EMIP_5863
 
                             // Bits 5-7 of address 5 hold the multiplier index, matching the
                             // I_Multi << 5 packing on write.
-                            Ch1_Shift = (Ch1_Page0_Memory.Add_05h >> 5) & 0x007;
-                            Ch1_Multi = Ch1_Page0_Memory.Add_05h & 0x003;
+                            temp1 = (Ch1_Page0_Memory.Add_05h >> 5) & 0x007;
+                            temp = Ch1_Page0_Memory.Add_05h & 0x003;
 
-                            ControlHelper.ComboBoxSetIndex(Ch1_UserIncIPR_List, Ch1_Shift);
+                            ControlHelper.ComboBoxSetIndex(Ch1_UserIncIPR_List, temp1);
 
                             //INDEX WIDTH AND PHASE PAGE0_ADD08H
-                            Ch1_Shift = (Ch1_Page0_Memory.Add_08h >> 7) & 0x001;  // REST 1
+                            temp1 = (Ch1_Page0_Memory.Add_08h >> 7) & 0x001;  // REST 1
 
 
-                            Ch1_Width = Ch1_Page0_Memory.Add_08h & 0x070;
-                            Ch1_Width = Ch1_Width >> 4;
+                            temp2 = Ch1_Page0_Memory.Add_08h & 0x070;
+                            temp2 = temp2 >> 4;
 
-                            if (Ch1_Width <= 4) Ch1_Shift = Ch1_Width;
-                            else Ch1_Shift = 0;
+                            if (temp2 <= 4) temp1 = temp2;
+                            else temp1 = 0;
 
                             // Bits 2-3 of address 8 are the index width and bits 0-1 the index
                             // phase. Width is applied before phase because the width handler
                             // forces a phase, which the stored phase must then override.
-                            Ch1_Hyst = Ch1_Page0_Memory.Add_08h & 0x00C;
-                            Ch1_Hyst = Ch1_Hyst >> 2;
+                            temp3 = Ch1_Page0_Memory.Add_08h & 0x00C;
+                            temp3 = temp3 >> 2;
 
-                            Ch1_Direction = Ch1_Page0_Memory.Add_08h & 0x003;
+                            temp4 = Ch1_Page0_Memory.Add_08h & 0x003;
 
-                            ControlHelper.ComboBoxSetIndex(Ch1_UserIWidth_List, Ch1_Hyst);
-                            ControlHelper.ComboBoxSetIndex(Ch1_UserIPhase_List, Ch1_Direction);
+                            ControlHelper.ComboBoxSetIndex(Ch1_UserIWidth_List, temp3);
+                            ControlHelper.ComboBoxSetIndex(Ch1_UserIPhase_List, temp4);
 
                             //CPR PAGE0_ADD09-ADD11
-                            Ch1_Shift = (Ch1_Page0_Memory.Add_09h >> 7) & 0x001;
+                            temp1 = (Ch1_Page0_Memory.Add_09h >> 7) & 0x001;
 
                             // CPR spans 15 bits: the low 7 bits of address 9 are the high byte and
                             // address 10 is the low byte. Example: 0x4E and 0x20 give 0x4E20 =
                             // 20000.
-                            Ch1_Width = Ch1_Page0_Memory.Add_09h & 0x07F;
-                            Ch1_Width = Ch1_Width << 8;
+                            temp2 = Ch1_Page0_Memory.Add_09h & 0x07F;
+                            temp2 = temp2 << 8;
 
-                            Ch1_Hyst = Ch1_Page0_Memory.Add_0Ah & 0x0FF;
+                            temp3 = Ch1_Page0_Memory.Add_0Ah & 0x0FF;
 
-                            Ch1_CPR = Ch1_Hyst | Ch1_Width;
+                            Ch1_CPR = temp3 | temp2;
 
                             // A stored CPR is accepted only if 2^multiplier index * CPR stays at
                             // or below 20000. Otherwise 0 is shown and the user is told. Example:
                             // index 2 with CPR 5000 gives 20000 and passes, while CPR 5001 fails.
                             if (((Convert.ToUInt32(Math.Pow(2, Ch1_UserIncIPR_List.SelectedIndex))) * Ch1_CPR) <= 20000)
                             {
-                                Ch1_Direction = Ch1_CPR;
+                                temp4 = Ch1_CPR;
                             }
                             else
                             {
-                                Ch1_Direction = 0;
+                                temp4 = 0;
                                 SettingNotValid += "\n - "+ Properties.Strings.incError;
                             }
-                            ControlHelper.SetValUD(Ch1_UserCPR_Numeric, Ch1_Direction);
+                            ControlHelper.SetValUD(Ch1_UserCPR_Numeric, temp4);
 
                             //PAGE 0 FIRST 
-                            Ch1_Multi = Ch1_Page0_Memory.Add_0Bh & 0x0E0;
-                            Ch1_Multi = Ch1_Multi >> 5;
-                            Ch1_Shift = Ch1_Page0_Memory.Add_0Bh & 0x010;
-                            Ch1_Shift = Ch1_Shift >> 4;
+                            temp = Ch1_Page0_Memory.Add_0Bh & 0x0E0;
+                            temp = temp >> 5;
+                            temp1 = Ch1_Page0_Memory.Add_0Bh & 0x010;
+                            temp1 = temp1 >> 4;
 
-                            Ch1_Width = Ch1_Page0_Memory.Add_0Bh & 0x00F;
-                            if (Ch1_Width > 10) Ch1_Hyst = 0;
-                            else Ch1_Hyst = Ch1_Width;
+                            temp2 = Ch1_Page0_Memory.Add_0Bh & 0x00F;
+                            if (temp2 > 10) temp3 = 0;
+                            else temp3 = temp2;
 
 
                             //GUI change
-                            ControlHelper.ComboBoxSetIndex(Ch1_UserHysteresis_List, Ch1_Multi);
-                            ControlHelper.ComboBoxSetIndex(Ch1_UserDirection_List, Ch1_Shift);
+                            ControlHelper.ComboBoxSetIndex(Ch1_UserHysteresis_List, temp);
+                            ControlHelper.ComboBoxSetIndex(Ch1_UserDirection_List, temp1);
                         
                             if (SettingNotValid != "")
                             {
@@ -1180,11 +1180,10 @@ namespace EMIP_5863
                 if ((Connected == true) && (ComPort.IsOpen == true))
                 {
 
-                    NVMMemory Ch1_Page0_Memory = new NVMMemory();
                     NVMMemory Ch1_Page1_Memory = new NVMMemory();
 
                     Int32[] Result = new Int32[7];
-                    Int32 k = 0;
+                    Int32 Error = 0;
 
 
                     ControlHelper.UpdatePicture(pictureBoxStatus, YellowLED);
@@ -1199,39 +1198,39 @@ namespace EMIP_5863
 					// Only addresses 0-8 of the page selected with 22 = 1 are read, which covers
 					// voltage, order ID and date.
 					Result = SPI_Read_All(true, 3, 0, 1, 2, false, 0, 0, 0, 0);
-					Ch1_Page0_Memory.Add_00h = Result[0];
-					Ch1_Page0_Memory.Add_01h = Result[1];
-					Ch1_Page0_Memory.Add_02h = Result[2];
-					k += Result[6];
+					Ch1_Page1_Memory.Add_00h = Result[0];
+					Ch1_Page1_Memory.Add_01h = Result[1];
+					Ch1_Page1_Memory.Add_02h = Result[2];
+					Error += Result[6];
 					//Read NVM Page[3-6]
 					Result = SPI_Read_All(true, 3, 3, 4, 5, false, 0, 0, 0, 0);
-					Ch1_Page0_Memory.Add_03h = Result[0];
-					Ch1_Page0_Memory.Add_04h = Result[1];
-					Ch1_Page0_Memory.Add_05h = Result[2];
-					k += Result[6];
+					Ch1_Page1_Memory.Add_03h = Result[0];
+					Ch1_Page1_Memory.Add_04h = Result[1];
+					Ch1_Page1_Memory.Add_05h = Result[2];
+					Error += Result[6];
 
 					Result = SPI_Read_All(true, 3, 6, 7, 8, false, 0, 0, 0, 0);
-					Ch1_Page0_Memory.Add_06h = Result[0];
-					Ch1_Page0_Memory.Add_07h = Result[1];
-					Ch1_Page0_Memory.Add_08h = Result[2];
-					k += Result[6];
+					Ch1_Page1_Memory.Add_06h = Result[0];
+					Ch1_Page1_Memory.Add_07h = Result[1];
+					Ch1_Page1_Memory.Add_08h = Result[2];
+					Error += Result[6];
 
 					// Returns true only when all three reads answered. On failure the port is
 					// closed here before returning false, so the caller need not do it.
-					if (k == 0)
+					if (Error == 0)
                     {
 
-                        UInt32 OrderID, unixEpoch;
+                        UInt32 OrderID, dateSeconds;
 
-                        OrderID = (uint)((Ch1_Page0_Memory.Add_01h & 0xFF) << 16 | (Ch1_Page0_Memory.Add_02h & 0xFF) << 8 | (Ch1_Page0_Memory.Add_03h & 0xFF));
-                        unixEpoch = (uint)((Ch1_Page0_Memory.Add_04h & 0xFF) << 24 | (Ch1_Page0_Memory.Add_05h & 0xFF) << 16 | (Ch1_Page0_Memory.Add_06h & 0xFF) << 8 | (Ch1_Page0_Memory.Add_07h & 0xFF));
+                        OrderID = (uint)((Ch1_Page1_Memory.Add_01h & 0xFF) << 16 | (Ch1_Page1_Memory.Add_02h & 0xFF) << 8 | (Ch1_Page1_Memory.Add_03h & 0xFF));
+                        dateSeconds = (uint)((Ch1_Page1_Memory.Add_04h & 0xFF) << 24 | (Ch1_Page1_Memory.Add_05h & 0xFF) << 16 | (Ch1_Page1_Memory.Add_06h & 0xFF) << 8 | (Ch1_Page1_Memory.Add_07h & 0xFF));
 
 
                         //CHANGE SETTINGS TO GUI SETTINGS
                         ControlHelper.UpdateTextbox(textBoxorderID, OrderID == 0 ? "" : OrderID.ToString());
-                        var timeResult = unixEpoch == 0 ? "" : GetTimeFromUInt32(unixEpoch).ToLocalTime().ToString("dd/MM/yyyy HH:mm");  //Date
+                        var timeResult = dateSeconds == 0 ? "" : GetTimeFromUInt32(dateSeconds).ToLocalTime().ToString("dd/MM/yyyy HH:mm");  //Date
                         ControlHelper.UpdateTextbox(textBoxDate, timeResult);
-                        ControlHelper.ComboBoxSetIndex(comboBoxVoltage, (Ch1_Page0_Memory.Add_00h == 0x00) || (Ch1_Page0_Memory.Add_00h == 0x01) ? Ch1_Page0_Memory.Add_00h : 0x00);
+                        ControlHelper.ComboBoxSetIndex(comboBoxVoltage, (Ch1_Page1_Memory.Add_00h == 0x00) || (Ch1_Page1_Memory.Add_00h == 0x01) ? Ch1_Page1_Memory.Add_00h : 0x00);
 
                         ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com + Properties.Strings.readFactoryCompleted);
                         ControlHelper.UpdatePicture(pictureBoxStatus, GreenLED);
@@ -2366,7 +2365,7 @@ namespace EMIP_5863
             this.Ch1_UserCPR_Numeric.Minimum = new decimal(new int[] { 0, 0, 0, 0 });
             this.Ch1_UserCPR_Numeric.Name = "Ch1_UserCPR_Numeric";
             this.Ch1_UserCPR_Numeric.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.Ch1_UserCPR_Numeric.ValueChanged += new EventHandler(this.Ch1_UserCPR_BarScroll_ValueChanged);
+            this.Ch1_UserCPR_Numeric.ValueChanged += new EventHandler(this.Ch1_UserCPR_Numeric_ValueChanged);
             // 
             // textBoxFWVer
             // 
