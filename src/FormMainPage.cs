@@ -351,7 +351,7 @@ namespace EMIP_5863
             {
                 emip_com2 = search_com();
 
-            } while (!(emip_com2 != ""));
+            } while (emip_com2 == "");
 			
 			emip_com = emip_com2;
 			ControlHelper.UpdateTextbox(GUIStatusLabel, Properties.Settings.Default.KitName + " " + emip_com);
