@@ -174,7 +174,6 @@ namespace EMIP_5863
                 using (FileStream fs = File.Create(filename))
                 {
                     serializer.Serialize(fs, save);
-                    fs.Close();
                 }
             }
             catch (Exception)
